@@ -339,11 +339,9 @@ namespace INIedit
                 txtMin.Text = dictMin[cboBoxKeys.Text];
                 txtMax.Text = dictMax[cboBoxKeys.Text];
                 rtxtDesc.Text = dictDescription[cboBoxKeys.Text];
-                rtxtUserComments.Text = dictUserComments[cboBoxKeys.Text];
 
                 // After comments were saved, the XML on disk is newer than the dictionary, so the
-                // comments are reread from it. The text box above was already filled from the old
-                // dictionary for this selection.
+                // comments are reread from it before the text box is filled.
                 if(userCommentsModified == true)
                 {
                     dictUserComments.Clear(); 
@@ -355,6 +353,7 @@ namespace INIedit
                         dictUserComments.Add(key, userComments2);
                     }
                 }
+                rtxtUserComments.Text = dictUserComments[cboBoxKeys.Text];
 
                 // Filling the comments box raised TextChanged and enabled the button. It is
                 // disabled again because nothing has been edited yet.
@@ -528,15 +527,17 @@ namespace INIedit
                     File.AppendAllText(iniFile, FAddK.GetNewKey + " = " + FAddK.GetNewValue + Environment.NewLine);
                     XDocument xDoc = XDocument.Load(xmlFile);
 
-                    xDoc.Element("Root").Add(new XElement("IniEntry",
-                                  new XAttribute("Key", FAddK.GetNewKey),
-                                  new XAttribute("default", ""),
-                                  new XAttribute("optionalValues", ""),
-                                  new XAttribute("description", ""),
-                                  new XAttribute("userComments", ""),
-                                  new XAttribute("legal", ""),
-                                  new XAttribute("emptyAllowed", "")
-                        ));
+                    // A key that the catalogue already describes keeps its one entry.
+                    if (!dictDefault.ContainsKey(FAddK.GetNewKey))
+                        xDoc.Element("Root").Add(new XElement("IniEntry",
+                                      new XAttribute("Key", FAddK.GetNewKey),
+                                      new XAttribute("default", ""),
+                                      new XAttribute("optionalValues", ""),
+                                      new XAttribute("description", ""),
+                                      new XAttribute("userComments", ""),
+                                      new XAttribute("legal", ""),
+                                      new XAttribute("emptyAllowed", "")
+                            ));
                     xDoc.Save(xmlFile);
 
                     dictIniEntries.Add(FAddK.GetNewKey, FAddK.GetNewValue);
@@ -622,7 +623,7 @@ namespace INIedit
                 dictMax.Add(key, max);
                 dictOptionalValues.Add(key, optionalValues);
                 dictEmptyAllowed.Add(key, emptyAllowed);
-                dictDescription.Add(key, description);
+                dictDescription.Add(key, description.Replace('|', ',').Replace("#appName#", iniFileNameOnly.Substring(0, iniFileNameOnly.Length - 4)));
                 dictUserComments.Add(key, userComments);
             }
 
@@ -736,8 +737,7 @@ namespace INIedit
 
         private void btnReloadKeys_Click(object sender, EventArgs e)
         {
-            // Reload always returns to file order, whatever sort button is checked.
-            cboBoxKeys.DataSource = listIniKeysNotSorted;
+            cboBoxKeys.DataSource = rdoIniSort.Checked ? listIniKeysNotSorted : listIniKeysSorted;
             btnReloadKeys.Visible = false;
             btnSearchKey.Visible = true;
             rtbStatus.Font = new Font(rtbStatus.Font, FontStyle.Regular);
