@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Drawing;
+using System.Numerics;
 
 namespace INIedit
 {
@@ -86,12 +87,12 @@ namespace INIedit
                 iniFileInfo = new FileInfo(iniFile);
                 iniFileFullPath = iniFileInfo.FullName;
                 iniFileNameOnly = iniFileInfo.Name;
-                iniFileDotIndex = iniFileFullPath.LastIndexOf('.');
+                iniFileDotIndex = iniFileFullPath.Length - iniFileInfo.Extension.Length;
                 string csvFile;
                 string xmtFile;
                 xmtFile = "INIedit.xmt";
-                // The temporary file name is the full path up to its last dot plus "int", e.g.
-                // "C:\cfg\app.ini" gives "C:\cfg\appint". Saves are written there first and then
+                // The temporary file name is the full path without the file's extension plus "int",
+                // e.g. "C:\cfg\app.ini" gives "C:\cfg\appint". Saves are written there first and then
                 // moved over the settings file.
                 tmpIniToSave = iniFileFullPath.Substring(0, iniFileDotIndex) + "int";
                 csvFile = "INIedit.csv";
@@ -212,10 +213,9 @@ namespace INIedit
                         // '|' is turned back into ',' because commas cannot be stored in the
                         // spreadsheet export.
                         string descCommas = description.Replace('|', ',');
-                        // "#appName#" becomes the settings file name without its last four
-                        // characters, e.g. "app.ini" gives "app". This assumes a three-letter
-                        // extension.
-                        string descLineFinal = descCommas.Replace("#appName#", iniFileNameOnly.Substring(0, iniFileNameOnly.Length - 4));
+                        // "#appName#" becomes the settings file name without its extension, e.g.
+                        // "app.ini" gives "app".
+                        string descLineFinal = descCommas.Replace("#appName#", Path.GetFileNameWithoutExtension(iniFileNameOnly));
                         dictDescription.Add(key, descLineFinal);
                         dictUserComments.Add(key, userComments);
                     }
@@ -240,10 +240,12 @@ namespace INIedit
                                 firstIndexOfEqualSign = iniLineTrimmed.IndexOf('=');
                                 iniKey = iniLineTrimmed.Substring(0, firstIndexOfEqualSign).Trim();
                                 iniValue = iniLineTrimmed.Substring(firstIndexOfEqualSign + 1).Trim();
+                                // A key that appears again, e.g. in another section, keeps its
+                                // first value. A save rewrites every line with that key.
+                                if (dictIniEntries.ContainsKey(iniKey))
+                                    continue;
                                 listIniKeysNotSorted.Add(iniKey);
                                 iniValuesList.Add(iniValue);
-                                // A key that appears twice in the settings file makes this Add
-                                // throw.
                                 dictIniEntries.Add(iniKey, iniValue);
                             }
                         }
@@ -623,7 +625,7 @@ namespace INIedit
                 dictMax.Add(key, max);
                 dictOptionalValues.Add(key, optionalValues);
                 dictEmptyAllowed.Add(key, emptyAllowed);
-                dictDescription.Add(key, description.Replace('|', ',').Replace("#appName#", iniFileNameOnly.Substring(0, iniFileNameOnly.Length - 4)));
+                dictDescription.Add(key, description.Replace('|', ',').Replace("#appName#", Path.GetFileNameWithoutExtension(iniFileNameOnly)));
                 dictUserComments.Add(key, userComments);
             }
 
@@ -656,8 +658,8 @@ namespace INIedit
             string keyTextToSearch = FSearch.KeyTextToSearch;
             try
             {
-                // Backslash, '*', '?' and parentheses are refused before the text is used as a
-                // regular expression. The other characters keep their regex meaning.
+                // Backslash, '*', '?' and parentheses are refused. The other characters are
+                // escaped before the text is used as a regular expression, so they match themselves.
                 if (!keyTextToSearch.Contains('\\') && !keyTextToSearch.Contains('*') && !keyTextToSearch.Contains('?') 
                     && !keyTextToSearch.Contains('(') && !keyTextToSearch.Contains(')'))
                 {
@@ -666,7 +668,7 @@ namespace INIedit
                     foreach (var token in tokens)
                     {
                         var field = token.ToString();
-                        // '+' is escaped so it matches a literal plus sign.
+                        // The status below shows '+' as "\+".
                         if (field == "+")
                             field = @"\+";
                         theText = theText + field;
@@ -680,7 +682,7 @@ namespace INIedit
                     }
 
                     // The pattern and the keys are both lowered, so the search ignores case.
-                    Regex regEx = new Regex(theText.ToLower());
+                    Regex regEx = new Regex(Regex.Escape(keyTextToSearch.ToLower()));
                     var result = listIniKeysLower.Where(item => regEx.IsMatch(item)).ToList();
 
                     List<string> ListSearch = new List<string>();
@@ -796,15 +798,15 @@ namespace INIedit
                         if (min != "" && value != "")
                         {
                             // Both bounds are inclusive, e.g. with min 1 and max 10, the values 1
-                            // and 10 are accepted.
-                            if (Convert.ToInt32(value) < Convert.ToInt32(min))
+                            // and 10 are accepted. The value may have more digits than an int holds.
+                            if (BigInteger.Parse(value) < Convert.ToInt32(min))
                             {
                                 valid = ("The value cannot be smaller than " + min + ".");
                             }
                         }
                         if (max != "" && value != "")
                         {
-                            if (Convert.ToInt32(value) > Convert.ToInt32(max))
+                            if (BigInteger.Parse(value) > Convert.ToInt32(max))
                             {
                                 valid = ("The value cannot be higher than " + max + ".");
                             }
