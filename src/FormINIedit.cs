@@ -144,14 +144,13 @@ namespace INIedit
                         // skip header line
                         foreach (var line in csv)
                         {
-                            var line_ = line;
                             // This compares text, not position, so every line identical to the
                             // header is dropped, not just the first one.
-                            if (line_ != csv[0]) // skip Header line
+                            if (line != csv[0]) // skip Header line
                             {
                                 // Rows are copied to the scratch .xmt file first so the header
                                 // never reaches the XML build below.
-                                File.AppendAllText(xmtFile, line_);
+                                File.AppendAllText(xmtFile, line);
                                 File.AppendAllText(xmtFile, Environment.NewLine);
                             }
                         }
@@ -227,8 +226,7 @@ namespace INIedit
                     var lines = File.ReadAllLines(iniFile);
                     foreach (var line in lines)
                     {
-                        var line_ = line;
-                        iniLineTrimmed = line_.Trim();
+                        iniLineTrimmed = line.Trim();
                         if (iniLineTrimmed.Length != 0)
                         {
                             // Lines starting with ';' or '*', and lines without '=', are treated
@@ -393,8 +391,7 @@ namespace INIedit
                         var lines = File.ReadAllLines(iniFile);
                         foreach (var line in lines)
                         {
-                            var line_ = line;
-                            string line_Trimmed = line_.Trim();
+                            string line_Trimmed = line.Trim();
                             // A line may split into more than two tokens. Only the part before the
                             // first '=' is compared as the key.
                             string[] keyValueTokens = line_Trimmed.Split(new char[] { '=' }); // 0 is key; 1 is value
@@ -408,7 +405,7 @@ namespace INIedit
                             }
                             else
                             {
-                                File.AppendAllText(tmpIniToSave, line_);
+                                File.AppendAllText(tmpIniToSave, line);
                                 File.AppendAllText(tmpIniToSave, Environment.NewLine);
                             }
                         }
@@ -458,7 +455,7 @@ namespace INIedit
             List<string> listOptValues = new List<string>();
             oneValue.Add(value);
             string[] optValuesArray = optValues.Split(new char[] { '#' });
-            listOptValues = optValuesArray.OfType<string>().ToList();
+            listOptValues = optValuesArray.ToList();
             // Removes one empty token. The HashSet below removes the remaining duplicates.
             listOptValues.Remove("");
             var hashOptValues = new HashSet<string>(listOptValues);
@@ -635,8 +632,7 @@ namespace INIedit
                 var lines = File.ReadAllLines(iniFile);
                 foreach (var line in lines)
                 {
-                    var line_ = line;
-                    iniLineTrimmed = line_.Trim();
+                    iniLineTrimmed = line.Trim();
                     if (iniLineTrimmed.Length != 0)
                     {
                         if (iniLineTrimmed.Substring(0, 1) != ";" && iniLineTrimmed.Substring(0, 1) != "*" && iniLineTrimmed.IndexOf('=') != -1)
@@ -677,8 +673,7 @@ namespace INIedit
                     listIniKeysLower.Clear();
                     foreach (var item in listIniKeysNotSorted)
                     {
-                        string key1 = item;
-                        listIniKeysLower.Add(key1.ToLower());
+                        listIniKeysLower.Add(item.ToLower());
                     }
 
                     // The pattern and the keys are both lowered, so the search ignores case.
@@ -691,10 +686,9 @@ namespace INIedit
                     // and order are shown.
                     foreach (var item in listIniKeysNotSorted)
                     {
-                        string key1 = item;
-                        if (result.Contains(key1.ToLower()))
+                        if (result.Contains(item.ToLower()))
                         {
-                            ListSearch.Add(key1);
+                            ListSearch.Add(item);
                         }
                     }
 
