@@ -119,11 +119,11 @@ namespace INIedit
                 if (args.Length > 0)
                 {
                     // Search for your value
-                    foreach (string stuff in args)
+                    foreach (string arg in args)
                     {
 
                         // Get value if it's there
-                        if (stuff.Trim().ToLower().Contains("readcsv"))
+                        if (arg.Trim().ToLower().Contains("readcsv"))
                         {
                             readCSV = "yes";
                         }
@@ -184,27 +184,27 @@ namespace INIedit
                     }
                 }
 
-                string descLine = "";
+                string missingFiles = "";
                 if (File.Exists(xmlFile))
                 {
                     // Read XML file
                     XDocument xDoc = XDocument.Load(xmlFile);
-                    foreach (XElement emp in xDoc.Root.Elements("IniEntry"))
+                    foreach (XElement entry in xDoc.Root.Elements("IniEntry"))
                     {
-                        string key = (string)emp.Attribute("Key");
-                        string legal = (string)emp.Attribute("legal");
-                        string default1 = (string)emp.Attribute("default");
-                        string min = (string)emp.Attribute("min");
-                        string max = (string)emp.Attribute("max");                        
-                        string optionalValues = (string)emp.Attribute("optionalValues");
-                        string emptyAllowed = (string)emp.Attribute("emptyAllowed");
-                        string description = (string)emp.Attribute("description");
-                        string userComments = (string)emp.Attribute("userComments");
+                        string key = (string)entry.Attribute("Key");
+                        string legal = (string)entry.Attribute("legal");
+                        string defaultValue = (string)entry.Attribute("default");
+                        string min = (string)entry.Attribute("min");
+                        string max = (string)entry.Attribute("max");                        
+                        string optionalValues = (string)entry.Attribute("optionalValues");
+                        string emptyAllowed = (string)entry.Attribute("emptyAllowed");
+                        string description = (string)entry.Attribute("description");
+                        string userComments = (string)entry.Attribute("userComments");
 
                         // Add throws on a repeated key, so every Key in the catalogue must be
                         // unique.
                         dictLegal.Add(key, legal);
-                        dictDefault.Add(key, default1);
+                        dictDefault.Add(key, defaultValue);
                         dictMin.Add(key, min);
                         dictMax.Add(key, max);
                         dictOptionalValues.Add(key, optionalValues);
@@ -304,12 +304,12 @@ namespace INIedit
                 if (File.Exists(xmlFile) == false || File.Exists(iniFile) == false)
                 {
                     if (File.Exists(xmlFile) == false)
-                        descLine = descLine + xmlFile + "\n";
+                        missingFiles = missingFiles + xmlFile + "\n";
                     if (File.Exists(iniFile) == false)
-                        descLine = descLine + iniFile + "\n";
+                        missingFiles = missingFiles + iniFile + "\n";
                     rtbStatus.Font = new Font(rtbStatus.Font, FontStyle.Bold);
                     rtbStatus.ForeColor = Color.Red;
-                    rtbStatus.Text = "File not found: " + "\n" + descLine;
+                    rtbStatus.Text = "File not found: " + "\n" + missingFiles;
                 }
             }
 
@@ -345,12 +345,12 @@ namespace INIedit
                 if(userCommentsModified == true)
                 {
                     dictUserComments.Clear(); 
-                    XDocument doc2 = XDocument.Load(xmlFile);
-                    foreach (XElement emp in doc2.Root.Elements("IniEntry"))
+                    XDocument doc = XDocument.Load(xmlFile);
+                    foreach (XElement entry in doc.Root.Elements("IniEntry"))
                     {
-                        string key = (string)emp.Attribute("Key");                        
-                        string userComments2 = (string)emp.Attribute("userComments");
-                        dictUserComments.Add(key, userComments2);
+                        string key = (string)entry.Attribute("Key");                        
+                        string userComments = (string)entry.Attribute("userComments");
+                        dictUserComments.Add(key, userComments);
                     }
                 }
                 rtxtUserComments.Text = dictUserComments[cboBoxKeys.Text];
@@ -391,14 +391,14 @@ namespace INIedit
                         var lines = File.ReadAllLines(iniFile);
                         foreach (var line in lines)
                         {
-                            string line_Trimmed = line.Trim();
+                            string lineTrimmed = line.Trim();
                             // A line may split into more than two tokens. Only the part before the
                             // first '=' is compared as the key.
-                            string[] keyValueTokens = line_Trimmed.Split(new char[] { '=' }); // 0 is key; 1 is value
+                            string[] keyValueTokens = lineTrimmed.Split(new char[] { '=' }); // 0 is key; 1 is value
                             // Lines matching the key are rewritten as "key = value". All other
                             // lines, including comments and blank lines, are copied unchanged, so
                             // the file keeps its layout. Every line with that key is replaced.
-                            if (line_Trimmed.Length != 0 && line_Trimmed.Substring(0, 1) != ";" && line_Trimmed.Substring(0, 1) != "*" && line_Trimmed.IndexOf('=') != -1 && (key == keyValueTokens[0].Trim() && valueToSave != currentValue)) //don't copy comments or blank lines or if user changed value
+                            if (lineTrimmed.Length != 0 && lineTrimmed.Substring(0, 1) != ";" && lineTrimmed.Substring(0, 1) != "*" && lineTrimmed.IndexOf('=') != -1 && (key == keyValueTokens[0].Trim() && valueToSave != currentValue)) //don't copy comments or blank lines or if user changed value
                             {
                                 File.AppendAllText(tmpIniToSave, key + " = " + valueToSave);
                                 File.AppendAllText(tmpIniToSave, Environment.NewLine);
@@ -603,21 +603,21 @@ namespace INIedit
             dictUserComments.Clear();
 
             XDocument doc = XDocument.Load(xmlFile);
-            foreach (XElement emp in doc.Root.Elements("IniEntry"))
+            foreach (XElement entry in doc.Root.Elements("IniEntry"))
             {
-                string key = (string)emp.Attribute("Key");
-                string legal = (string)emp.Attribute("legal");
-                string default1 = (string)emp.Attribute("default");
-                string min = (string)emp.Attribute("min");
-                string max = (string)emp.Attribute("max");
-                string optionalValues = (string)emp.Attribute("optionalValues");
-                string emptyAllowed = (string)emp.Attribute("emptyAllowed");
-                string description = (string)emp.Attribute("description");
-                string userComments = (string)emp.Attribute("userComments");
+                string key = (string)entry.Attribute("Key");
+                string legal = (string)entry.Attribute("legal");
+                string defaultValue = (string)entry.Attribute("default");
+                string min = (string)entry.Attribute("min");
+                string max = (string)entry.Attribute("max");
+                string optionalValues = (string)entry.Attribute("optionalValues");
+                string emptyAllowed = (string)entry.Attribute("emptyAllowed");
+                string description = (string)entry.Attribute("description");
+                string userComments = (string)entry.Attribute("userComments");
 
 
                 dictLegal.Add(key, legal);
-                dictDefault.Add(key, default1);
+                dictDefault.Add(key, defaultValue);
                 dictMin.Add(key, min);
                 dictMax.Add(key, max);
                 dictOptionalValues.Add(key, optionalValues);
@@ -815,8 +815,8 @@ namespace INIedit
                             // Membership is exact and case-sensitive, e.g. "on#off" rejects "On".
                             if (!arrayCriteria.Contains(value))
                             {
-                                string combtitedValue = criteria.Replace("#", ", ");
-                                valid = "The valid values for this key are only " + combtitedValue + ".";
+                                string combinedValues = criteria.Replace("#", ", ");
+                                valid = "The valid values for this key are only " + combinedValues + ".";
                             }
                         }
                         break;
