@@ -832,8 +832,7 @@ namespace INIedit
             // restart it after any change.
             if (newKeyOnSession == true || modifiedValue == true)
             {
-                // Same name rule as for descriptions: the file name without its last four
-                // characters.
+                // The file name without its last four characters, e.g. "app.ini" gives "app".
                 string appName = iniFileNameOnly.Substring(0, iniFileNameOnly.Length - 4);
                 MessageBox.Show("Restart the main " + appName + " application to apply the changes.");
             }
